@@ -1,0 +1,29 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class inGameStat : UnityEngine.MonoBehaviour
+{
+	public string PlaceHolder;
+
+	public inGameStat()
+	{
+	}
+
+	private void Start()
+	{
+		// Logs once per Start, with PlaceHolder as the label. end() must be called to log the
+		// matching GameEnded.
+		Enhance.LogEvent("InGameStat", this.PlaceHolder, "GameStarted");
+	}
+
+	private void Update()
+	{
+	}
+
+	public void end()
+	{
+		Enhance.LogEvent("InGameStat", this.PlaceHolder, "GameEnded");
+	}
+}
