@@ -24,7 +24,7 @@ public class IAP2 : MonoBehaviour
 	public void OnPurchaseItem() {
 		// Purchase the item and then call onPurchaseSuccess() or onPurchaseFailed()
 		Enhance.Purchases.AttemptPurchase("ads_name2", onPurchaseSuccess, onPurchaseFailed);
-		FGLEnhance.LogEvent ("IAP", "Fightmode unlock","fightmode unlock");
+		Enhance.LogEvent ("IAP", "Fightmode unlock","fightmode unlock");
 	}
 
 	void onPurchaseSuccess() {

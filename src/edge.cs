@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class edge : MonoBehaviour {
+
+	public bool EdgeActive;
+}

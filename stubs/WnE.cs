@@ -1,0 +1,27 @@
+// Stand-in for the WnE ad network plugin, plain and always filling. It reports through the "zedo"
+// save that the project's code reads: 1 started, 3 an ad is ready, 4 shown.
+using UnityEngine;
+
+namespace WnE.Plugins
+{
+    public static class WnEPlugin
+    {
+        internal static bool started;
+
+        public static void runSDK()
+        {
+            started = true;
+            PlayerPrefs.SetInt("zedo", 1);
+        }
+
+        public static bool isInitialized() => started;
+
+        public static void loadAd() => PlayerPrefs.SetInt("zedo", 3);
+
+        public static void showAd()
+        {
+            Debug.Log("WnE ad shown");
+            PlayerPrefs.SetInt("zedo", 4);
+        }
+    }
+}
