@@ -14,8 +14,10 @@ namespace UnityEngine.UI
         public Color color = Color.white;
         [NonSerialized] float fadeFrom, fadeTo, fadeStart, fadeLength;
 
+        // A call towards the alpha that a fade already heads for lets that fade run on.
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
         {
+            if (fadeLength > 0 && alpha == fadeTo) return;
             fadeFrom = color.a;
             fadeTo = alpha;
             fadeStart = Time.time;
