@@ -93,9 +93,9 @@ public class canvas : MonoBehaviour
         theLevelManager.shootText.text = theLevelManager.shootx + "X";
         theLevelManager.explodex = PlayerPrefs.GetInt("currentload2");
         theLevelManager.explodeText.text = theLevelManager.explodex + "X";
-        // When the saved value is 32, both the shoot and explode buttons are hidden; this method
-        // never shows them again.
-        if (PlayerPrefs.GetInt("currentload2") == 32) theLevelManager.shootbutton.SetActive(false);
+        // A level saved as 32 is the last, so its upgrade button hides; this method never shows
+        // them again.
+        if (PlayerPrefs.GetInt("currentload") == 32) theLevelManager.shootbutton.SetActive(false);
         if (PlayerPrefs.GetInt("currentload2") == 32) theLevelManager.explodebutton.SetActive(false);
     }
 

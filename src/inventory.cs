@@ -28,5 +28,10 @@ public class inventory : UnityEngine.MonoBehaviour
 
 	public void explode()
 	{
+		// The twin of shoot: the explode meter's speed, currentload2, starts at 2 once Level1 is done.
+		if (UnityEngine.PlayerPrefs.GetInt("Level1") == 1)
+		{
+			UnityEngine.PlayerPrefs.SetInt("currentload2", 2);
+		}
 	}
 }
