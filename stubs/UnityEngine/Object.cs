@@ -10,7 +10,8 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        string objectName;
+        public virtual string name { get => objectName; set => objectName = value; }
         [NonSerialized] internal bool destroyed;
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
@@ -109,7 +110,6 @@ namespace UnityEngine
         internal T Attach<T>(T component) where T : Component
         {
             component.gameObject = this;
-            component.name = name;
             components.Add(component);
             return component;
         }
@@ -148,6 +148,7 @@ namespace UnityEngine
     {
         [NonSerialized] GameObject owner;
         public GameObject gameObject { get => owner; internal set => owner = value; }
+        public override string name { get => owner.name; set => owner.name = value; }
         public Transform transform => owner.transform;
         public string tag { get => owner.tag; set => owner.tag = value; }
         public T GetComponent<T>() => owner.GetComponent<T>();
