@@ -6,7 +6,7 @@ using Xunit;
 // J3 fight-mode menu, J21 boss fights and rounds.
 public class FightTests
 {
-    static fightmode Menu()
+    internal static fightmode Menu()
     {
         var menu = Scene.Make<fightmode>();
         foreach (var field in typeof(fightmode).GetFields().Where(f => f.FieldType == typeof(GameObject)))

@@ -158,10 +158,10 @@ namespace UnityEngine
 
     public class WWW
     {
-        static readonly HttpClient client = new HttpClient();
         readonly Task<string> request;
 
-        public WWW(string url) { request = client.GetStringAsync(url); }
+        // A client for each request, so each one follows the proxy setting of its time.
+        public WWW(string url) { request = new HttpClient().GetStringAsync(url); }
 
         public bool isDone => request.IsCompleted;
         public string text => request.IsCompletedSuccessfully ? request.Result : "";
