@@ -31,14 +31,8 @@ public class MenuTests
 
     static Main MainMenu(bool debug)
     {
-        var main = Scene.Make<Main>();
-        main.newGames = Scene.Obj("newGames");
-        main.GamesSelect = Scene.Obj("GamesSelect");
-        main.Reward = Scene.Obj("Reward");
+        var main = Scenes.StartPage();
         main.Reward.SetActive(false);
-        main.debugger = Scene.Obj("debugger");
-        main.zedo = Scene.Label();
-        main.open = Scene.Label();
         main.debug = debug;
         return main;
     }

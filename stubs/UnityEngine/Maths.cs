@@ -76,8 +76,6 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) =>
             AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 
-        public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
-
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         public static float Angle(Quaternion a, Quaternion b)
@@ -102,15 +100,6 @@ namespace UnityEngine
             float wa = sin < 1e-6 ? 1 - t : (float)(Math.Sin((1 - t) * theta) / sin);
             float wb = sin < 1e-6 ? t : (float)(Math.Sin(t * theta) / sin);
             return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-        }
-
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                Vector3 r = this * Vector3.right;
-                return new Vector3(0, 0, (float)(Math.Atan2(r.y, r.x) * 180 / Math.PI + 360) % 360);
-            }
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
@@ -142,13 +131,9 @@ namespace UnityEngine
     {
         public const float Rad2Deg = 57.29578f;
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int i) => Math.Abs(i);
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
         public static float Ceil(float f) => (float)Math.Ceiling(f);
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-        public static float Clamp(float value, float min, float max) => Math.Max(min, Math.Min(max, value));
-        public static float MoveTowards(float current, float target, float maxDelta) =>
-            Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
     }
 
     public static class Random
@@ -157,7 +142,6 @@ namespace UnityEngine
         public static void InitState(int seed) => random = new System.Random(seed);
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
         public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
-        public static float value => (float)random.NextDouble();
     }
 
     public struct LayerMask

@@ -219,9 +219,6 @@ namespace UnityEngine
 
         static Vector3 Inverse(Vector3 v) => new Vector3(v.x == 0 ? 0 : 1 / v.x, v.y == 0 ? 0 : 1 / v.y, v.z == 0 ? 0 : 1 / v.z);
 
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-
         public void Translate(Vector3 translation) => position += rotation * translation;
     }
 }
