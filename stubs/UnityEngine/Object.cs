@@ -20,7 +20,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name;
 
         public static T Instantiate<T>(T original) where T : Object
         {
