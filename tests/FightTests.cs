@@ -6,13 +6,7 @@ using Xunit;
 // J3 fight-mode menu, J21 boss fights and rounds.
 public class FightTests
 {
-    internal static fightmode Menu()
-    {
-        var menu = Scene.Make<fightmode>();
-        foreach (var field in typeof(fightmode).GetFields().Where(f => f.FieldType == typeof(GameObject)))
-            field.SetValue(menu, Scene.Obj(field.Name));
-        return menu;
-    }
+    internal static fightmode Menu() => Scene.Panels(Scene.Make<fightmode>(), true);
 
     static bool[] Shown(fightmode m) => new[] { m.Fight1, m.Fight2, m.Fight3, m.Fight4, m.Locked1, m.Locked2, m.Locked3 }.Select(g => g.activeSelf).ToArray();
 

@@ -15,6 +15,19 @@ static class Scene
 
     public static Text Label() => Make<Text>();
 
+    // Gives every GameObject field of the component a new object of the field's name, shown or not.
+    public static T Panels<T>(T component, bool shown) where T : Component
+    {
+        foreach (var field in typeof(T).GetFields())
+            if (field.FieldType == typeof(GameObject))
+            {
+                var panel = Obj(field.Name);
+                panel.SetActive(shown);
+                field.SetValue(component, panel);
+            }
+        return component;
+    }
+
     // Starts a test: a fresh host, with every logged line collected.
     public static List<string> Fresh()
     {

@@ -273,14 +273,7 @@ public class StoryTests
     {
         Scene.Fresh();
         var player = Story.Level1();
-        var tutorial = Scene.Make<tutorial>();
-        foreach (var field in typeof(tutorial).GetFields())
-            if (field.FieldType == typeof(GameObject))
-            {
-                var shown = Scene.Obj(field.Name);
-                shown.SetActive(false);
-                field.SetValue(tutorial, shown);
-            }
+        var tutorial = Scene.Panels(Scene.Make<tutorial>(), false);
         var passed = Story.Trigger<tutotrigger>(-8, 1);
         var step = Story.Trigger<tutotrigger>(0.5f, 1);
         step.state = 1;

@@ -22,14 +22,10 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject g in scene) g.inScene = false;
-            scene.Clear();
-            coroutines.Clear();
+            Clear();
             doomed.Clear();
             awake.Clear();
             started.Clear();
-            Physics2D.contacts.Clear();
-            Camera.seen.Clear();
             PlayerPrefs.DeleteAll();
             Time.timeScale = 1;
             Time.now = 0;

@@ -92,7 +92,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         [NonSerialized] internal readonly List<Component> components = new List<Component>();
-        [NonSerialized] internal bool active = true, inScene, awoken;
+        [NonSerialized] internal bool active = true, inScene;
         public string tag = "Untagged";
         public int layer;
         public Transform transform { get; }

@@ -62,10 +62,10 @@ namespace UnityEngine
             foreach (Rigidbody2D body in Host.Live().SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
             {
                 if (!body.isKinematic) body.velocity.y += Gravity * body.gravityScale * dt;
-                float bottom = body.GetComponent<Collider2D>() is Collider2D own && !own.isTrigger ? own.Bounds.minY : float.NaN;
+                Collider2D self = body.GetComponent<Collider2D>();
+                float bottom = self != null && !self.isTrigger ? self.Bounds.minY : float.NaN;
                 body.transform.position += (Vector3)(body.velocity * dt);
                 if (body.isKinematic || float.IsNaN(bottom) || body.velocity.y >= 0) continue;
-                Collider2D self = body.GetComponent<Collider2D>();
                 var b = self.Bounds;
                 foreach (Collider2D ground in colliders)
                 {
