@@ -522,6 +522,7 @@ public class PlayerControls : MonoBehaviour
         myRigidbody.gravityScale = 1.0f;
         myAnim.Play("idle2");
         canMove = true;
+        hang = false;
         //For Side
         if (transform.localScale == new Vector3(0.9f, 0.9f, 0.9f))
         {

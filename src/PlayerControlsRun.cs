@@ -435,6 +435,7 @@ public class PlayerControlsRun : MonoBehaviour {
 		myRigidbody.gravityScale = 1;
 		myAnim.Play ("idle2");
 		canMove = true;
+		hang = false;
 
 		if (transform.localScale == new Vector3 (0.9f, 0.9f, 0.9f)) {
 			GetComponent<Transform> ().position = new Vector3 (climbPos.x + 1, climbPos.y + 1f, 0f);

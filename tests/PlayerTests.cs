@@ -89,11 +89,18 @@ public class PlayerTests
         Assert.Equal(-3f, player.myRigidbody.velocity.x);
         Assert.True(Object.FindObjectOfType<LevelManager>().invincible);
 
+        Scene.Seconds(1.1f);
+        Story.Zone(player.transform.position.x, player.transform.position.y, "hang1");
+        Host.Step();
+        Assert.True(player.hang);
         player.theEdge.EdgeActive = true;
         Vector3 before = player.transform.position;
         player.gameObject.SendMessage("newPosition");
         Assert.False(player.theEdge.EdgeActive);
         Assert.Equal(before + new Vector3(1, 1, 0), player.transform.position);
+        Input.SetAxis("Horizontal", 1);
+        Host.Step(20);
+        Assert.Equal(5f, player.myRigidbody.velocity.x);
     }
 
     [Fact]
