@@ -1,12 +1,12 @@
 // Stand-in for the WnE ad network plugin, plain and always filling. It reports through the "zedo"
-// save that the project's code reads: 1 started, 3 an ad is ready, 4 shown.
+// save that the project's code reads: 1 started, 3 an ad is ready (a frame after loadAd), 4 shown.
 using UnityEngine;
 
 namespace WnE.Plugins
 {
     public static class WnEPlugin
     {
-        internal static bool started;
+        internal static bool started, loading;
 
         public static void runSDK()
         {
@@ -16,7 +16,13 @@ namespace WnE.Plugins
 
         public static bool isInitialized() => started;
 
-        public static void loadAd() => PlayerPrefs.SetInt("zedo", 3);
+        public static void loadAd() => loading = true;
+
+        internal static void Answer()
+        {
+            if (loading) PlayerPrefs.SetInt("zedo", 3);
+            loading = false;
+        }
 
         public static void showAd()
         {

@@ -99,11 +99,10 @@ public class AppTests
         ads.rewardbox.SetActive(false);
         Host.Step();
         Assert.True(ads.rewardbox.activeSelf);
-        Assert.Equal(3, PlayerPrefs.GetInt("zedo"));
+        Assert.Equal(2, PlayerPrefs.GetInt("zedo"));
         Host.Step();
         Assert.Contains("Enhance Advertisement Zedo Zedo OnOpen", log);
         Assert.Equal(2, PlayerPrefs.GetInt("zedo"));
-        PlayerPrefs.SetInt("zedo", 3);
         Host.Step();
         Assert.Equal(3, PlayerPrefs.GetInt("zedo"));
 
@@ -139,16 +138,18 @@ public class AppTests
     [Fact]
     public void EverySecondStoryRespawnShowsAnAd()
     {
-        Scene.Fresh();
+        var log = Scene.Fresh();
         PlayerPrefs.SetInt("zedo", 3);
         Story.Level1();
+        Scene.Make<ads1>().rewardbox = Scene.Obj("rewardbox");
         var level = Object.FindObjectOfType<LevelManager>();
-        level.Respawn();
-        Scene.Seconds(1.1f);
-        Assert.Equal(3, PlayerPrefs.GetInt("zedo"));
-        level.Respawn();
-        Scene.Seconds(1.1f);
-        Assert.Equal(4, PlayerPrefs.GetInt("zedo"));
+        for (int i = 0; i < 4; i++)
+        {
+            level.Respawn();
+            Scene.Seconds(1.1f);
+        }
+        Assert.Equal(2, log.FindAll(line => line == "Enhance Advertisement Zedo Zedo PlayerDeathTrigger").Count);
+        Assert.DoesNotContain("Enhance Advertisement Enhance ZedoNotLoaded PlayerDeathTrigger", log);
     }
 
     [Fact]

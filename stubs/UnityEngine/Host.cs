@@ -32,7 +32,7 @@ namespace UnityEngine
             Input.Release();
             SceneManager.Reset();
             Application.Reset();
-            WnE.Plugins.WnEPlugin.started = false;
+            WnE.Plugins.WnEPlugin.started = WnE.Plugins.WnEPlugin.loading = false;
         }
 
         public static void Step(int frames = 1)
@@ -42,6 +42,7 @@ namespace UnityEngine
                 frame++;
                 Time.now += Time.deltaTime;
                 Input.NextFrame();
+                WnE.Plugins.WnEPlugin.Answer();
                 foreach (Behaviour b in Behaviours())
                     if (started.Add(b)) Send(b, "Start");
                 Physics2D.Step();
