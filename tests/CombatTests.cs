@@ -135,10 +135,17 @@ public class CombatTests
         var fly = Spawn<FlyDragon>(player, 7);
         var bull = Spawn<bull>(player, 7);
         bull.moveSpeed = 2;
+        villian.gameObject.AddComponent<ResetonRespawn>();
         Host.Step(2);
         foreach (Component walker in new Component[] { lizard, lava, oger, rhino, villian, fly, bull })
             Assert.True(walker.GetComponent<Rigidbody2D>().velocity.x < 0, walker.name);
         Assert.True(croco.GetComponent<Rigidbody2D>().velocity.x > 0);
+        villian.gameObject.SetActive(false);
+        Host.Step();
+        villian.gameObject.SetActive(true);
+        villian.GetComponent<ResetonRespawn>().ResetObject();
+        Host.Step(2);
+        Assert.True(villian.GetComponent<Rigidbody2D>().velocity.x < 0);
 
         lizard.Hit2 = croco.Hit2 = lava.Hit2 = oger.Hit2 = rhino.Hit2 = true;
         Host.Step();

@@ -102,6 +102,7 @@ namespace UnityEngine
         internal static void See()
         {
             Camera camera = main;
+            seen.RemoveWhere(r => !Host.IsLive(r));
             foreach (Renderer r in Object.FindObjectsOfType<Renderer>())
             {
                 bool visible = camera != null && camera.Sees(r.transform.position);
