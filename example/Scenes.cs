@@ -69,7 +69,9 @@ public static class Scenes
         player.PlayerHurt.SetActive(false);
         player.ShieldCirlce = Child(player.gameObject, "ShieldCircle", Vector3.zero);
         player.ShieldCirlce.tag = "Shield";
-        player.ShieldCirlce.AddComponent<BoxCollider2D>().isTrigger = true;
+        var shield = player.ShieldCirlce.AddComponent<BoxCollider2D>();
+        shield.size = new Vector2(3, 3);
+        shield.isTrigger = true;
         player.KnocbackLength = 0.3f;
         player.invincibilityLength = 1;
         player.jump = player.BowSound = player.hurtSound = player.Sword = player.Shoot = player.gameObject.AddComponent<AudioSource>();
@@ -133,6 +135,13 @@ public static class Scenes
         generator.blastpool = Pool("blast", Host.Prefab("blast"));
         generator.explodepool = Pool("explode", Host.Prefab("explode"));
         generator.shootpool = Pool("shoot", Host.Prefab("shoot"));
+        Powerups pickup = Prefab("powerup", "Untagged", 1, true).AddComponent<Powerups>();
+        pickup.safeMode = true;
+        pickup.powerupLength = 5;
+        generator.poweruppool = Pool("powerup", pickup.gameObject);
+        generator.powerupthreshold = 10;
+        generator.powerupHEight = 4;
+        Add<PowerupManager>("PowerupManager").healthToGive = 1;
         Add<CoinGenerator>("CoinGenerator").coinPool = Pool("coin", Prefab("coin", "Coin", 1, true));
         return manager;
     }

@@ -253,14 +253,23 @@ public class RunnerTests
         Assert.True(firer.fire);
     }
 
+    // A pickup from the scene's power-up pool (a shield for 5 seconds), placed at x, y.
+    static Powerups Pickup(float x, float y)
+    {
+        GameObject pickup = Object.FindObjectOfType<PlatformGenerator>().poweruppool.GetPooledObject();
+        pickup.transform.position = new Vector3(x, y, 0);
+        pickup.SetActive(true);
+        return pickup.GetComponent<Powerups>();
+    }
+
     [Fact]
     public void PickupGivesFlyingForItsLengthThenRunningAgain()
     {
         Scene.Fresh();
         var level = Run();
         var player = level.thePlayer;
-        Scene.Make<PowerupManager>();
-        var pickup = Story.Trigger<Powerups>(1, 1.5f);
+        var pickup = Pickup(1, 1.5f);
+        pickup.safeMode = false;
         pickup.doublePoints = true;
         pickup.powerupLength = 1;
         Host.Step(10);
@@ -276,20 +285,27 @@ public class RunnerTests
     }
 
     [Fact]
-    public void ShieldAndFullHealthPowerUps()
+    public void ShieldPickupTakesAHazardWithoutDamageAndFullHealthHeals()
     {
         Scene.Fresh();
         var level = Run();
-        var manager = Scene.Make<PowerupManager>();
+        var player = level.thePlayer;
+        Host.Step(30);
+        Pickup(player.transform.position.x + 1, player.transform.position.y).powerupLength = 1;
+        Host.Step(5);
+        Assert.True(player.ShieldCirlce.activeSelf);
+        var fire = Story.Trigger<HurtPlayer5>(player.transform.position.x + 2.5f, player.transform.position.y);
+        fire.damageToGive = 30;
+        Host.Step(30);
+        Assert.Equal((false, 100f), (fire.gameObject.activeSelf, level.healthCount));
+        Scene.Seconds(1);
+        Assert.False(player.ShieldCirlce.activeSelf);
+
+        var manager = Object.FindObjectOfType<PowerupManager>();
         manager.healthToGive = 5;
-        Host.Step();
-        manager.Activatepower(false, true, true, 1);
+        manager.Activatepower(false, false, true, 1);
         level.healthCount = 50;
         Host.Step(2);
-        Assert.True(level.thePlayer.ShieldCirlce.activeSelf);
         Assert.Equal(60f, level.healthCount);
-        Scene.Seconds(1);
-        Host.Step();
-        Assert.False(level.thePlayer.ShieldCirlce.activeSelf);
     }
 }
