@@ -74,6 +74,7 @@ public class Croco : MonoBehaviour
                 {
                     transform.localScale = new Vector3(1.6f, 1.6f, 1.6f);
                     myRigidbody.velocity = new Vector3(-moveSpeed, myRigidbody.velocity.y, 0);
+                    facingright = false;
                     Attack = false;
                 }
             }
@@ -85,6 +86,7 @@ public class Croco : MonoBehaviour
                 {
                     transform.localScale = new Vector3(-1.6f, 1.6f, 1.6f);
                     myRigidbody.velocity = new Vector3(+moveSpeed, myRigidbody.velocity.y, 0);
+                    facingright = true;
                     Attack = false;
                 }
             }
@@ -99,6 +101,7 @@ public class Croco : MonoBehaviour
             {
                 transform.localScale = new Vector3(1.6f, 1.6f, 1.6f);
                 myRigidbody.velocity = new Vector3(0, myRigidbody.velocity.y, 0);
+                facingright = false;
                 Attack = true;
             }
 
@@ -111,6 +114,7 @@ public class Croco : MonoBehaviour
             {
                 transform.localScale = new Vector3(-1.6f, 1.6f, 1.6f);
                 myRigidbody.velocity = new Vector3(0, myRigidbody.velocity.y, 0);
+                facingright = true;
                 Attack = true;
             }
         }
@@ -211,7 +215,10 @@ public class Croco : MonoBehaviour
     }
     void fallStart()
     {
-        die.Play();
+        if (PlayerPrefs.GetInt("music") == 0)
+        {
+            die.Play();
+        }
         Instantiate(DeathExplosion, explode.position, explode.rotation);
         Instantiate(scoreHud, explode.position, explode.rotation);
     }

@@ -62,7 +62,7 @@ public class FireMonster : MonoBehaviour
 
         if (transform.position.x > target.position.x - 9f && transform.position.x < target.position.x && Shoot != true && die != true && state == 0 && throw1 != true)
         {
-            transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+            transform.localScale = new Vector3(-1.5f, 1.5f, 1.5f);
             throw1 = true;
             StartCoroutine("trigger");
         }
@@ -121,8 +121,9 @@ public class FireMonster : MonoBehaviour
 
         }
 
-        // Defeat is checked only while die is false, which is outside the hurt phase.
-        if (healthCount <= 0 && die != true)
+        // Defeat is checked only while die is false, which is outside the hurt phase, and starts the
+        // level end once.
+        if (healthCount <= 0 && die != true && die2 != true)
         {
             StartCoroutine("LevelEndCo");
             die2 = true;

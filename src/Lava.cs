@@ -71,6 +71,7 @@ public class Lava : MonoBehaviour {
 					// Positive x scale is used toward a target on the left and negative toward the
 					// right. The 1.9 magnitude must match the other scale assignments.
 					transform.localScale = new Vector3 (1.9f, 1.9f, 1f);
+					facingright = false;
 					myRigidbody.velocity = new Vector3 (-moveSpeed, myRigidbody.velocity.y, 0f);
 					Attack = false;
 				}
@@ -79,6 +80,7 @@ public class Lava : MonoBehaviour {
 			if (transform.position.x  >  target.position.x -6) {
 				if (transform.position.x  <  target.position.x -3 && !Shoot && !Shoot2 && !Stun && !Hit2 && see) {
 					transform.localScale = new Vector3 (-1.9f, 1.9f, 1f);
+					facingright = true;
 					myRigidbody.velocity = new Vector3 (moveSpeed, myRigidbody.velocity.y, 0f);
 					Attack = false;
 				}
@@ -88,13 +90,15 @@ public class Lava : MonoBehaviour {
 			if (transform.position.x  <  target.position.x + 10) {
 				if (transform.position.x  >  target.position.x + 3 && !Shoot && !Shoot2 && !Stun && !Hit2 && see) {
 					transform.localScale = new Vector3 (1.9f,1.9f, 1f);
+					facingright = false;
 					fire = true;
 
 				}
 			}
 			if (transform.position.x  >  target.position.x -6) {
-				if (transform.position.x  <  target.position.x -3 && !Shoot && !Shoot2 && !Stun && !Hit2) {
+				if (transform.position.x  <  target.position.x -3 && !Shoot && !Shoot2 && !Stun && !Hit2 && see) {
 					transform.localScale = new Vector3 (-1.9f, 1.9f, 1f);
+					facingright = true;
 					fire = true;
 				}
 			}
@@ -104,6 +108,7 @@ public class Lava : MonoBehaviour {
 		if (transform.position.x  <  target.position.x+3) {
 			if (transform.position.x  >  target.position.x && !Shoot && !theLevelManager.thePlayer.die) {
 				transform.localScale = new Vector3 (1.9f, 1.9f, 1f);
+				facingright = false;
 				Attack = true;
 
 			}
@@ -111,6 +116,7 @@ public class Lava : MonoBehaviour {
 		if (transform.position.x  >  target.position.x-3) {
 			if (transform.position.x  <  target.position.x && !Shoot && !theLevelManager.thePlayer.die) {
 				transform.localScale = new Vector3 (-1.9f, 1.9f, 1f);
+				facingright = true;
 				Attack = true;
 			}
 		}
@@ -185,7 +191,9 @@ public class Lava : MonoBehaviour {
 	}
 	void fallStart()
 	{
-		die.Play ();
+		if (PlayerPrefs.GetInt("music") == 0) {
+			die.Play ();
+		}
 		Instantiate (DeathExplosion, explode.position, explode.rotation);
 		Instantiate (this.scoreHud, explode.position, explode.rotation);
 	}

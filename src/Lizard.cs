@@ -79,7 +79,7 @@ public class Lizard : MonoBehaviour {
 				}
 			}
 			if (transform.position.x  >  target.position.x-2.2) {
-				if (transform.position.x  <  target.position.x && !theLevelManager.thePlayer.die) {
+				if (transform.position.x  <  target.position.x && !Shoot && !theLevelManager.thePlayer.die) {
 					transform.localScale = new Vector3 (-1.2f, 1.2f, 1f);
 					Attack = true;
 					facingright=true;
@@ -113,7 +113,7 @@ public class Lizard : MonoBehaviour {
 				}
 			}
 			if (transform.position.x  >  target.position.x - 3.5) {
-				if (transform.position.x  <  target.position.x && !theLevelManager.thePlayer.die) {
+				if (transform.position.x  <  target.position.x && !Shoot && !theLevelManager.thePlayer.die) {
 					transform.localScale = new Vector3 (-1.2f, 1.2f, 1f);
 					Attack2 = true;
 					facingright = true;
@@ -163,7 +163,9 @@ public class Lizard : MonoBehaviour {
 
 	void fallStart()
 	{
-		die.Play ();
+		if (PlayerPrefs.GetInt("music") == 0) {
+			die.Play ();
+		}
 		Instantiate (DeathExplosion, explode.position, explode.rotation);
 		Instantiate (this.scoreHud, explode.position, explode.rotation);
 	}

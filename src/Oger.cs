@@ -62,6 +62,7 @@ public class Oger : MonoBehaviour {
 				if (transform.position.x  >  target.position.x + 3.5 && !Shoot && !Shoot2 && !Stun && !Hit2) {
 					transform.localScale = new Vector3 (2.2f, 1.8f, 1f);
 					myRigidbody.velocity = new Vector3 (-moveSpeed, myRigidbody.velocity.y, 0f);
+					facingright = false;
 					Attack = false;
 				}
 			}
@@ -69,6 +70,7 @@ public class Oger : MonoBehaviour {
 				if (transform.position.x  <  target.position.x - 3.5 && !Shoot && !Shoot2 && !Stun && !Hit2) {
 					transform.localScale = new Vector3 (-2.2f, 1.8f, 1f);
 					myRigidbody.velocity = new Vector3 (moveSpeed, myRigidbody.velocity.y, 0f);
+					facingright = true;
 					Attack = false;
 				}
 			}		
@@ -78,6 +80,7 @@ public class Oger : MonoBehaviour {
 		if (transform.position.x  <  target.position.x + 3.5) {
 			if (transform.position.x  >  target.position.x && !Shoot && !Shoot2 && !Stun && !Hit2 && see) {
 				transform.localScale = new Vector3 (2.2f, 1.8f, 1f);
+				facingright = false;
 				Attack = true;
 			}
 		}
@@ -85,6 +88,7 @@ public class Oger : MonoBehaviour {
 		if (transform.position.x  >  target.position.x-3.5) {
 			if (transform.position.x  <  target.position.x && !Shoot && !Shoot2 && !Stun && !Hit2 & see) {
 				transform.localScale = new Vector3 (-2.2f, 1.8f, 1f);
+				facingright = true;
 				Attack = true;
 			}
 		}
@@ -148,7 +152,9 @@ public class Oger : MonoBehaviour {
 	}
 	void fallStart()
 	{
-		die.Play ();
+		if (PlayerPrefs.GetInt("music") == 0) {
+			die.Play ();
+		}
 		Instantiate (DeathExplosion, explode.position, explode.rotation);
 		Instantiate (this.scoreHud, explode.position, explode.rotation);
 	}

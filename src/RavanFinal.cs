@@ -73,6 +73,7 @@ public class RavanFinal : MonoBehaviour {
 			}
 			if (transform.position.x > (target.position.x - 6)) {
 				if (transform.position.x < (target.position.x - 3)) {
+					Shoot = false;
 					transform.localScale = new Vector3(-1.2f,1.2f,1f);
 					myRigidbody.velocity = new Vector3 (moveSpeed, myRigidbody.velocity.y, 0f);
 					Attack = false;
@@ -107,6 +108,7 @@ public class RavanFinal : MonoBehaviour {
 			StartCoroutine ("LevelEndCo");
 
 		}if (healthCount <= 0 && !dead1) {
+			dead1 = true;
 			Shoot = true;
 			Shoot2 = true;
 			healthCount = 0;

@@ -126,12 +126,12 @@ public class RedRavan : MonoBehaviour {
         Instantiate(teer, teerposition2.transform.position, teerposition2.transform.rotation);
         Instantiate(teer, teerposition3.transform.position, teerposition3.transform.rotation);
         Instantiate(teer, teerposition4.transform.position, teerposition4.transform.rotation);
-        Instantiate(teer, teerposition5.transform.position, teerposition4.transform.rotation);
-        Instantiate(teer, teerposition6.transform.position, teerposition4.transform.rotation);
-        Instantiate(teer, teerposition7.transform.position, teerposition4.transform.rotation);
-        Instantiate(teer, teerposition8.transform.position, teerposition4.transform.rotation);
-        Instantiate(teer, teerposition9.transform.position, teerposition4.transform.rotation);
-        Instantiate(teer, teerposition10.transform.position, teerposition4.transform.rotation);
+        Instantiate(teer, teerposition5.transform.position, teerposition5.transform.rotation);
+        Instantiate(teer, teerposition6.transform.position, teerposition6.transform.rotation);
+        Instantiate(teer, teerposition7.transform.position, teerposition7.transform.rotation);
+        Instantiate(teer, teerposition8.transform.position, teerposition8.transform.rotation);
+        Instantiate(teer, teerposition9.transform.position, teerposition9.transform.rotation);
+        Instantiate(teer, teerposition10.transform.position, teerposition10.transform.rotation);
     }
     public void hut() {
         Instantiate(blood, bloodposition.transform.position, bloodposition.transform.rotation);

@@ -59,6 +59,7 @@ public class Rhino : MonoBehaviour {
                 if (transform.position.x > target.position.x + 5 && !Shoot && !Shoot2 && !Stun && !Hit2 && !defend) {
                     transform.localScale = new Vector3(2f, 2f, 1f);
                     myRigidbody.velocity = new Vector3(-moveSpeed, myRigidbody.velocity.y, 0f);
+                    facingright = false;
 					Attack = false;
                 }
 			}
@@ -67,6 +68,7 @@ public class Rhino : MonoBehaviour {
                 if (transform.position.x < target.position.x - 5  && !Shoot && !Shoot2 && !Stun && !Hit2 && !defend) {
                     transform.localScale = new Vector3(-2f, 2f, 1f);
                     myRigidbody.velocity = new Vector3(moveSpeed, myRigidbody.velocity.y, 0f);
+                    facingright = true;
 					Attack = false;
                 }
 			}
@@ -77,6 +79,7 @@ public class Rhino : MonoBehaviour {
 		if (transform.position.x < target.position.x + 5) {
 			if (transform.position.x > target.position.x && !Shoot && !Shoot2 && !Stun && !Hit2 && !defend) {
                 transform.localScale = new Vector3(2f, 2f, 1f);
+                facingright = false;
                 Attack = true;
             }
 		}
@@ -84,6 +87,7 @@ public class Rhino : MonoBehaviour {
 		if (transform.position.x > target.position.x - 5) {
 			if (transform.position.x < target.position.x && !Shoot && !Shoot2 && !Stun && !Hit2 && !defend) {
                 transform.localScale = new Vector3(-2f, 2f, 1f);
+                facingright = true;
                 Attack = true;
             }
 		}

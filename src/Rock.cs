@@ -62,7 +62,7 @@ public class Rock : MonoBehaviour {
 			}
 
 			if (transform.position.x > target.position.x - 8) {
-				if (transform.position.x < target.position.x - 2.5 && !hurt  ) {
+				if (transform.position.x < target.position.x - 2.5 && !Shoot && !hurt  ) {
 					transform.localScale = new Vector3 (-1.7f, 1.7f, 1.7f);
 					myRigidbody.velocity = new Vector3 (moveSpeed, myRigidbody.velocity.y, 0f);
 					Attack = false;
@@ -78,7 +78,7 @@ public class Rock : MonoBehaviour {
 			}
 
 			if (transform.position.x > target.position.x - 2.5) {
-				if (transform.position.x < target.position.x && !hurt) {
+				if (transform.position.x < target.position.x && !Shoot && !hurt) {
 					transform.localScale = new Vector3 (-1.7f, 1.7f, 1.7f);
 					Attack = true;
 					state = 2;
@@ -121,6 +121,8 @@ public class Rock : MonoBehaviour {
 		if (healthCount <= 0) {
 			Shoot = true;
             fal = true;
+			healthCount2 = 0;
+			HealthBar.transform.localScale = new Vector3 (healthCount2, HealthBar.transform.localScale.y, HealthBar.transform.localScale.z);
 		}
       
 		if (healthCount <= 0 && !ends) {
@@ -147,6 +149,7 @@ public class Rock : MonoBehaviour {
 		Attack2 = true;
 		yield return new WaitForSeconds (2);
 		state = 0;
+		Attack2 = false;
 	}
 	public void kill() {
 		Destroy (gameObject);

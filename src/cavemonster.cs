@@ -182,8 +182,8 @@ public class cavemonster : MonoBehaviour
         }
 
         // Because a hit sets die, the killing hit only reaches this block once trigger2 clears die
-        // two seconds later.
-        if (healthCount <= 0 && die == false)
+        // two seconds later; die2 then keeps it to one level end.
+        if (healthCount <= 0 && die == false && die2 == false)
         {
             healthCount2 = 0;
             HealthBar.transform.localScale = new Vector3(healthCount2, HealthBar.transform.localScale.y, HealthBar.transform.localScale.z);

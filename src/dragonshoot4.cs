@@ -24,7 +24,7 @@ public class dragonshoot4 : MonoBehaviour
 	}
 		else
 		{
-			direction = transform.position ;
+			direction = (thePlayer.wallCheckPoint.transform.position - transform.position).normalized;
 		}
 	}
 

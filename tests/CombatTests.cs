@@ -129,7 +129,7 @@ public class CombatTests
         var lizard = Spawn<Lizard>(player, 7);
         var croco = Spawn<Croco>(player, -5);
         var lava = Spawn<Lava>(player, 7);
-        var oger = Spawn<Oger>(player, 7);
+        var oger = Spawn<Oger>(player, -5);
         var rhino = Spawn<Rhino>(player, 7);
         var villian = Spawn<Villian>(player, 7);
         var fly = Spawn<FlyDragon>(player, 7);
@@ -137,9 +137,9 @@ public class CombatTests
         bull.moveSpeed = 2;
         villian.gameObject.AddComponent<ResetonRespawn>();
         Host.Step(2);
-        foreach (Component walker in new Component[] { lizard, lava, oger, rhino, villian, fly, bull })
+        foreach (Component walker in new Component[] { lizard, lava, rhino, villian, fly, bull })
             Assert.True(walker.GetComponent<Rigidbody2D>().velocity.x < 0, walker.name);
-        Assert.True(croco.GetComponent<Rigidbody2D>().velocity.x > 0);
+        Assert.True(croco.GetComponent<Rigidbody2D>().velocity.x > 0 && oger.GetComponent<Rigidbody2D>().velocity.x > 0);
         villian.gameObject.SetActive(false);
         Host.Step();
         villian.gameObject.SetActive(true);
@@ -150,6 +150,8 @@ public class CombatTests
         lizard.Hit2 = croco.Hit2 = lava.Hit2 = oger.Hit2 = rhino.Hit2 = true;
         Host.Step();
         Assert.Equal((1f, 1f, 1f, 1f, 1f), (lizard.health, croco.health, lava.health, oger.health, rhino.health));
+        // Hits push away from the player: the two on its left back off to the left.
+        Assert.Equal((-2f, -2f), (croco.GetComponent<Rigidbody2D>().velocity.x, oger.GetComponent<Rigidbody2D>().velocity.x));
         lava.Hit2 = true;
         Host.Step(2);
         Assert.False(lava);
@@ -240,8 +242,11 @@ public class CombatTests
         var shot3 = Scene.Make<dragonshoot3>();
         var shot4 = Scene.Make<dragonshoot4>();
         shot3.transform.position = shot4.transform.position = new Vector3(20, 2, 0);
+        var behind = Scene.Make<dragonshoot4>();
+        behind.transform.position = new Vector3(-20, 2, 0);
         Host.Step(2);
         Assert.True(shot3.transform.position.x < 20 && shot4.transform.position.x < 20);
+        Assert.InRange(behind.transform.position.x, -19.99f, -19.9f);
     }
 
     [Fact]

@@ -95,7 +95,7 @@ public class FightTests
         Host.Step();
         Assert.True(Object.FindObjectOfType<fightmenu>().wintag1.activeSelf);
         Beat(Object.FindObjectOfType<FireMonster>());
-        Assert.Equal((0, 1), (PlayerPrefs.GetInt("win"), PlayerPrefs.GetInt("mode")));
+        Assert.Equal((0, 1, 2), (PlayerPrefs.GetInt("win"), PlayerPrefs.GetInt("mode"), Object.FindObjectOfType<fightmenu>().win));
         Scene.Seconds(1.9f);
         Assert.Equal("MountFight", SceneManager.GetActiveScene().name);
         Scene.Seconds(0.2f);
@@ -123,24 +123,33 @@ public class FightTests
         Assert.Equal("StartPage", SceneManager.GetActiveScene().name);
     }
 
+    // A story level with a type-2 fight menu.
+    static fightmenu CaveArena()
+    {
+        Story.Level1();
+        var menu = Scene.Make<fightmenu>();
+        menu.type = 2;
+        menu.go = menu.wintag1 = menu.wintag2 = menu.losetag1 = menu.losetag2 = Scene.Obj();
+        return menu;
+    }
+
+    // A boss of type T at x, chasing the player, that one hit of 100 kills.
+    static T Boss<T>(float x = 30) where T : MonoBehaviour, new()
+    {
+        var boss = Scene.Make<T>();
+        boss.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        boss.gameObject.AddComponent<Animator>();
+        boss.transform.position = new Vector3(x, 1, 0);
+        foreach (var (name, value) in new (string, object)[] { ("target", Object.FindObjectOfType<PlayerControls>().transform), ("HealthBar", Scene.Obj()), ("damagePoint", 100), ("leveltoUnlock", typeof(T).Name), ("waitToMove", 1f), ("waitToLoad", 1f), ("levelToLoad", "Ending"), ("die", boss.gameObject.AddComponent<AudioSource>()) })
+            if (typeof(T).GetField(name) is var field && field != null && field.FieldType.IsInstanceOfType(value)) field.SetValue(boss, value);
+        return boss;
+    }
+
     [Fact]
     public void EveryBossLosesHealthToHitsAndWinsTheRoundForThePlayer()
     {
         Scene.Fresh();
-        var player = Story.Level1();
-        var menu = Scene.Make<fightmenu>();
-        menu.type = 2;
-        menu.go = menu.wintag1 = menu.wintag2 = menu.losetag1 = menu.losetag2 = Scene.Obj();
-        T Boss<T>() where T : MonoBehaviour, new()
-        {
-            var boss = Scene.Make<T>();
-            boss.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
-            boss.gameObject.AddComponent<Animator>();
-            boss.transform.position = new Vector3(30, 1, 0);
-            foreach (var (name, value) in new (string, object)[] { ("target", player.transform), ("HealthBar", Scene.Obj()), ("damagePoint", 100), ("leveltoUnlock", typeof(T).Name), ("waitToMove", 1f), ("waitToLoad", 1f), ("levelToLoad", "Ending"), ("die", boss.gameObject.AddComponent<AudioSource>()) })
-                if (typeof(T).GetField(name) is var field && field != null && field.FieldType.IsInstanceOfType(value)) field.SetValue(boss, value);
-            return boss;
-        }
+        CaveArena();
         var cave = Boss<cavemonster>();
         var rock = Boss<Rock>();
         var red = Boss<RedRavan>();
@@ -153,11 +162,34 @@ public class FightTests
         Assert.Equal(new[] { 0f, 0f, 0f, 0f }, new[] { cave, rock, red, (Component)final }.Select(b => ((GameObject)b.GetType().GetField("HealthBar").GetValue(b)).transform.localScale.x));
         Scene.Seconds(2.1f);
         Assert.Equal(1, PlayerPrefs.GetInt("cavemonster"));
+        Assert.True(final.GetComponent<Animator>().GetBool("dead"));
         final.damagehurt = true;
         Host.Step();
         Assert.Equal(1, PlayerPrefs.GetInt("RavanFinal"));
         Scene.Seconds(2.1f);
         Assert.Equal("CaveFight", SceneManager.GetActiveScene().name);
         Assert.Equal(1, PlayerPrefs.GetInt("win"));
+    }
+
+    [Fact]
+    public void BossesTurnToThePlayerEndTheirAttacksAndTheMatchOnce()
+    {
+        Scene.Fresh();
+        PlayerPrefs.SetInt("win", 1);
+        var menu = CaveArena();
+        var fire = Boss<FireMonster>(-5);
+        var final = Boss<RavanFinal>(-8);
+        var rock = Boss<Rock>();
+        var cave = Boss<cavemonster>();
+        Host.Step();
+        Assert.Equal((-1.5f, true), (fire.transform.localScale.x, final.Shoot));
+        final.transform.position = new Vector3(-4, 1, 0);
+        rock.gameObject.SendMessage("attackend");
+        cave.damagehurt = true;
+        Host.Step();
+        Assert.False(final.Shoot);
+        Scene.Seconds(4.1f);
+        Assert.False(rock.GetComponent<Animator>().GetBool("AttackZone2"));
+        Assert.Equal((2, 0, 2), (menu.win, PlayerPrefs.GetInt("win"), PlayerPrefs.GetInt("mode")));
     }
 }
