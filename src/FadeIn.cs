@@ -13,14 +13,13 @@ public class FadeIn : MonoBehaviour {
 
 
 		blackScreen = GetComponent<Image>();
+		blackScreen.CrossFadeAlpha (0f, fadeTime, false);
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-
-		blackScreen.CrossFadeAlpha (0f, fadeTime, false);
 
 
 

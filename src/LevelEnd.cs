@@ -56,14 +56,14 @@ public class LevelEnd : MonoBehaviour
 
          if (theLevelManager.coinCount > 0)
          {
-            ncoinCount += 2;
-            theLevelManager.coinCount -= 2;
+            ncoinCount += Mathf.Min(2, theLevelManager.coinCount);
+            theLevelManager.coinCount -= Mathf.Min(2, theLevelManager.coinCount);
          }
 
          if (theLevelManager.scoreCount > 0)
          {
-            nscoreCount += 2;
-            theLevelManager.scoreCount -= 2;
+            nscoreCount += Mathf.Min(2, theLevelManager.scoreCount);
+            theLevelManager.scoreCount -= Mathf.Min(2, theLevelManager.scoreCount);
          }
 
 

@@ -65,7 +65,7 @@ public class LevelEnd2 : MonoBehaviour
          }
          if (theLevelManager.scoreCount < 0)
          {
-            nscoreCount -= 1;
+            nscoreCount += (int)Mathf.Round(theLevelManager.scoreCount);
             theLevelManager.scoreCount = 0;
             scoreprocess =false;
              

@@ -482,7 +482,7 @@ public class PlayerControls : MonoBehaviour
     public void Knockback2()
     {
         kick2 = true;
-        KnockbackCounter2 = KnocbackLength;
+        KnockbackCounter2 = KnocbackLength2;
         invincibilityCounter = invincibilityLength;
         theLeveManager.invincible = true;
     }
@@ -568,6 +568,16 @@ public class PlayerControls : MonoBehaviour
             onJump = false;
             transform.parent = other.transform;
             transform.position = other.transform.position;
+        }
+    }
+
+    private void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.tag == "hang")
+        {
+            transform.parent = null;
+            onPLatform = false;
+            Hang = false;
         }
     }
 

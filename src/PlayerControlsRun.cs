@@ -79,6 +79,8 @@ public class PlayerControlsRun : MonoBehaviour {
 	public int coinValue = 1;
 	public ObjectPooler coinpoolHud;
 	private PlatformGenerator theplatformGenerator;
+	private float distanceBetweenMin;
+	private float distanceBetweenMax;
 	public GameObject ShieldCirlce;
 	// Use this for initialization
 	void Start () {
@@ -89,6 +91,8 @@ public class PlayerControlsRun : MonoBehaviour {
 		theLevelEnd = FindObjectOfType<LevelEnd2>();
 		theButton = FindObjectOfType<ButtonControl2> ();
 		theplatformGenerator = FindObjectOfType<PlatformGenerator> ();
+		distanceBetweenMin = theplatformGenerator.distanceBetweenMin;
+		distanceBetweenMax = theplatformGenerator.distanceBetweenMax;
 		activeMoveSpeed = moveSpeed;
 		canMove = true;
 		onJump = false;
@@ -98,8 +102,9 @@ public class PlayerControlsRun : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// These values are reapplied every frame, so moveSpeed and gravity set elsewhere are
-		// overwritten here. Flying uses zero gravity, speed 11, 20 points a second and no platform
-		// gaps. Running uses gravity 3, speed 7 and 10 points a second.
+		// overwritten here, but for a hang's zero gravity. Flying uses zero gravity, speed 11, 20
+		// points a second and no platform gaps. Running uses gravity 3, speed 7 and 10 points a
+		// second, and takes back the generator's starting gaps that flying left at zero.
 		if (state == 1) {
 			myRigidbody.gravityScale = 0;
 			moveSpeed = 11;
@@ -109,7 +114,13 @@ public class PlayerControlsRun : MonoBehaviour {
 			theLevelEnd.TouchButton.SetActive(false);
 			theLevelEnd.FlyBotton.SetActive(true);
 		} else {
-			myRigidbody.gravityScale = 3;
+			if (!hang && !Hang) {
+				myRigidbody.gravityScale = 3;
+			}
+			if (theplatformGenerator.distanceBetweenMax == 0) {
+				theplatformGenerator.distanceBetweenMin = distanceBetweenMin;
+				theplatformGenerator.distanceBetweenMax = distanceBetweenMax;
+			}
 			moveSpeed = 7;
 			theLeveManager.pointpersec = 10;
 			theLevelEnd.TouchButton.SetActive(true);
@@ -398,7 +409,7 @@ public class PlayerControlsRun : MonoBehaviour {
 	}
 	public void Knockback2 (){
 		kick2 = true;
-		KnockbackCounter2 = KnocbackLength;
+		KnockbackCounter2 = KnocbackLength2;
 		invincibilityCounter = invincibilityLength;
 		theLeveManager.invincible =true;
 	}
@@ -480,7 +491,7 @@ public class PlayerControlsRun : MonoBehaviour {
 			respawnPosition = new Vector3 (other.transform.position.x,other.transform.position.y+3f,0f);
 		}
 		// Hanging parents the player to the hang object and snaps to it with zero gravity.
-		// OnCollisionExit2D undoes the parenting.
+		// OnTriggerExit2D and OnCollisionExit2D undo the parenting.
 		if (other.tag == "hang" && !Hang && !other.GetComponent<hang>().hit) {
 			onPLatform = true;
 			Hang = true;
@@ -490,6 +501,13 @@ public class PlayerControlsRun : MonoBehaviour {
 			onJump = false;
 			transform.parent = other.transform;
 			transform.position = other.transform.position;
+		}
+	}
+	void OnTriggerExit2D(Collider2D other){
+		if (other.tag == "hang") {
+			transform.parent = null;
+			onPLatform = false;
+			Hang = false;
 		}
 	}
 	void OnCollisionEnter2D(Collision2D other){

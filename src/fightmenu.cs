@@ -56,11 +56,12 @@ public class fightmenu : MonoBehaviour
         win = win + 1;
         if (type == 1)
         {
-            // Two wins end the match: the count resets, mode is saved as the type, and the scene
+            // Two wins end the match: both counts reset, mode is saved as the type, and the scene
             // changes two seconds later.
             if (win == 2)
             {
                 PlayerPrefs.SetInt("win", 0);
+                PlayerPrefs.SetInt("lose", 0);
                 PlayerPrefs.SetInt("mode", 1);
                 StartCoroutine("ending");
             }
@@ -76,6 +77,7 @@ public class fightmenu : MonoBehaviour
             if (win == 2)
             {
                 PlayerPrefs.SetInt("win", 0);
+                PlayerPrefs.SetInt("lose", 0);
                 PlayerPrefs.SetInt("mode", 2);
                 StartCoroutine("ending");
             }
@@ -90,6 +92,7 @@ public class fightmenu : MonoBehaviour
             if (win == 2)
             {
                 PlayerPrefs.SetInt("win", 0);
+                PlayerPrefs.SetInt("lose", 0);
                 PlayerPrefs.SetInt("mode", 3);
                 StartCoroutine("ending");
             }
@@ -104,6 +107,7 @@ public class fightmenu : MonoBehaviour
             if (win == 2)
             {
                 PlayerPrefs.SetInt("win", 0);
+                PlayerPrefs.SetInt("lose", 0);
                 PlayerPrefs.SetInt("mode", 4); //last level
                 StartCoroutine("ending");
             }
@@ -121,11 +125,12 @@ public class fightmenu : MonoBehaviour
         lose = lose + 1;
         if (type == 1)
         {
-            // Two losses reset the count and end the match without changing mode, so ending uses
+            // Two losses reset both counts and end the match without changing mode, so ending uses
             // the mode saved earlier.
             if (lose == 2)
             {
                 PlayerPrefs.SetInt("lose", 0);
+                PlayerPrefs.SetInt("win", 0);
                 StartCoroutine("ending");
             }
             if (lose == 1)
@@ -139,6 +144,7 @@ public class fightmenu : MonoBehaviour
             if (lose == 2)
             {
                 PlayerPrefs.SetInt("lose", 0);
+                PlayerPrefs.SetInt("win", 0);
                 StartCoroutine("ending");
             }
             if (lose == 1)
@@ -153,6 +159,7 @@ public class fightmenu : MonoBehaviour
             if (lose == 2)
             {
                 PlayerPrefs.SetInt("lose", 0);
+                PlayerPrefs.SetInt("win", 0);
                 StartCoroutine("ending");
             }
             if (lose == 1)
@@ -167,6 +174,7 @@ public class fightmenu : MonoBehaviour
             if (lose == 2)
             {
                 PlayerPrefs.SetInt("lose", 0);
+                PlayerPrefs.SetInt("win", 0);
                 StartCoroutine("ending");
             }
             if (lose == 1)

@@ -89,13 +89,14 @@ public class FightTests
     public void BossBeatenInTwoRoundsSavesModeAndReturnsToTheMenu()
     {
         Scene.Fresh();
+        PlayerPrefs.SetInt("lose", 1);
         SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "MountFight") Arena(); };
         Beat(Arena());
         Assert.Equal(("MountFight", 1), (SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("win")));
         Host.Step();
         Assert.True(Object.FindObjectOfType<fightmenu>().wintag1.activeSelf);
         Beat(Object.FindObjectOfType<FireMonster>());
-        Assert.Equal((0, 1, 2), (PlayerPrefs.GetInt("win"), PlayerPrefs.GetInt("mode"), Object.FindObjectOfType<fightmenu>().win));
+        Assert.Equal((0, 0, 1, 2), (PlayerPrefs.GetInt("win"), PlayerPrefs.GetInt("lose"), PlayerPrefs.GetInt("mode"), Object.FindObjectOfType<fightmenu>().win));
         Scene.Seconds(1.9f);
         Assert.Equal("MountFight", SceneManager.GetActiveScene().name);
         Scene.Seconds(0.2f);
@@ -117,8 +118,9 @@ public class FightTests
         menu.type = 4;
         menu.go = menu.wintag1 = menu.wintag2 = menu.losetag1 = menu.losetag2 = Scene.Obj();
         Host.Step();
+        PlayerPrefs.SetInt("win", 1);
         menu.lose1();
-        Assert.Equal(0, PlayerPrefs.GetInt("lose"));
+        Assert.Equal((0, 0), (PlayerPrefs.GetInt("lose"), PlayerPrefs.GetInt("win")));
         Scene.Seconds(2.1f);
         Assert.Equal("StartPage", SceneManager.GetActiveScene().name);
     }

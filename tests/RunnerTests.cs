@@ -37,7 +37,7 @@ public class RunnerTests
         Scene.Seconds(1);
         Assert.True(End.LevelCompletionimage.activeSelf && End.score.activeSelf);
         Host.Step(3);
-        Assert.Equal(("149", 149), (End.nscoreText.text, PlayerPrefs.GetInt("TopScore")));
+        Assert.Equal(("120", 120), (End.nscoreText.text, PlayerPrefs.GetInt("TopScore")));
 
         End.KeepRuning();
         Assert.Equal((PlayerPrefs.GetFloat("ScoreCount2"), false, false), (level.scoreCount, player.die, End.score.activeSelf));
@@ -282,6 +282,24 @@ public class RunnerTests
         Assert.Equal(0f, player.state);
         Host.Step();
         Assert.Equal((3f, 7f, false), (player.myRigidbody.gravityScale, player.moveSpeed, End.FlyBotton.activeSelf));
+        var generator = Object.FindObjectOfType<PlatformGenerator>();
+        Assert.Equal((1f, 2f), (generator.distanceBetweenMin, generator.distanceBetweenMax));
+    }
+
+    [Fact]
+    public void RunnerHangsFromARopeUntilItJumpsOff()
+    {
+        Scene.Fresh();
+        var player = Run().thePlayer;
+        var rope = Story.Trigger<hang>(5, 4, "hang");
+        player.transform.position = new Vector3(5, 4, 0);
+        Host.Step(2);
+        Assert.True(player.Hang);
+        Host.Step(30);
+        Assert.Equal((new Vector3(5, 4, 0), 0f), (player.transform.position, player.myRigidbody.gravityScale));
+        Input.PressButton("Jump");
+        Host.Step(30);
+        Assert.Null(player.transform.parent);
     }
 
     [Fact]

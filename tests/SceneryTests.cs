@@ -243,5 +243,8 @@ public class SceneryTests
         Assert.True(player.Hang);
         Assert.Equal(rope.transform, player.transform.parent);
         Assert.Equal(0f, player.myRigidbody.gravityScale);
+        Input.PressButton("Jump");
+        Host.Step(30);
+        Assert.Null(player.transform.parent);
     }
 }

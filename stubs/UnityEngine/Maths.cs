@@ -131,6 +131,7 @@ namespace UnityEngine
     {
         public const float Rad2Deg = 57.29578f;
         public static float Abs(float f) => Math.Abs(f);
+        public static int Min(int a, int b) => Math.Min(a, b);
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
         public static float Ceil(float f) => (float)Math.Ceiling(f);
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);

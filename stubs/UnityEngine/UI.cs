@@ -14,10 +14,9 @@ namespace UnityEngine.UI
         public Color color = Color.white;
         [NonSerialized] float fadeFrom, fadeTo, fadeStart, fadeLength;
 
-        // A call towards the alpha that a fade already heads for lets that fade run on.
+        // Each call starts a new fade from the alpha the color has now.
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
         {
-            if (fadeLength > 0 && alpha == fadeTo) return;
             fadeFrom = color.a;
             fadeTo = alpha;
             fadeStart = Time.time;
