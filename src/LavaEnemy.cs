@@ -1,17 +1,10 @@
-using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Has no fields and empty callbacks, so attaching it changes nothing.
 /// </summary>
-public class LavaEnemy : UnityEngine.MonoBehaviour
+public class LavaEnemy : MonoBehaviour
 {
-	public LavaEnemy()
-	{
-	}
-
 	private void Start()
 	{
 	}

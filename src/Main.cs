@@ -1,27 +1,22 @@
-using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class Main : UnityEngine.MonoBehaviour
+public class Main : MonoBehaviour
 {
-	public UnityEngine.GameObject newGames;
+	public GameObject newGames;
 
-	public UnityEngine.GameObject GamesSelect;
+	public GameObject GamesSelect;
 
-	public UnityEngine.GameObject Reward;
+	public GameObject Reward;
 
-	public UnityEngine.UI.Text zedo;
+	public Text zedo;
 
-	public UnityEngine.UI.Text open;
+	public Text open;
 
 	public bool debug;
 
-	public UnityEngine.GameObject debugger;
-
-	public Main()
-	{
-	}
+	public GameObject debugger;
 
 	private void Start()
 	{
@@ -32,30 +27,30 @@ public class Main : UnityEngine.MonoBehaviour
 		}
 		// Seeds defaults only for absent keys, so existing saves keep their values. Fightmode and
 		// day start at 1, and the counters start at 0.
-		if (!UnityEngine.PlayerPrefs.HasKey("exp"))
+		if (!PlayerPrefs.HasKey("exp"))
 		{
-			UnityEngine.PlayerPrefs.SetInt("exp", 0);
+			PlayerPrefs.SetInt("exp", 0);
 		}
-		if (!UnityEngine.PlayerPrefs.HasKey("CoinCount"))
+		if (!PlayerPrefs.HasKey("CoinCount"))
 		{
-			UnityEngine.PlayerPrefs.SetInt("CoinCount", 0);
+			PlayerPrefs.SetInt("CoinCount", 0);
 		}
-		if (!UnityEngine.PlayerPrefs.HasKey("Fightmode"))
+		if (!PlayerPrefs.HasKey("Fightmode"))
 		{
-			UnityEngine.PlayerPrefs.SetInt("Fightmode", 1);
+			PlayerPrefs.SetInt("Fightmode", 1);
 		}
-		if (!UnityEngine.PlayerPrefs.HasKey("day"))
+		if (!PlayerPrefs.HasKey("day"))
 		{
-			UnityEngine.PlayerPrefs.SetInt("day", 1);
+			PlayerPrefs.SetInt("day", 1);
 		}
-		if (!UnityEngine.PlayerPrefs.HasKey("ScoreCount"))
+		if (!PlayerPrefs.HasKey("ScoreCount"))
 		{
-			UnityEngine.PlayerPrefs.SetInt("ScoreCount", 0);
+			PlayerPrefs.SetInt("ScoreCount", 0);
 		}
-		if (!UnityEngine.PlayerPrefs.HasKey("Play"))
+		if (!PlayerPrefs.HasKey("Play"))
 		{
 			// Play is stored as a float, so it must be read back with GetFloat.
-			UnityEngine.PlayerPrefs.SetFloat("Play", 1f);
+			PlayerPrefs.SetFloat("Play", 1f);
 		}
 	}
 
@@ -64,21 +59,21 @@ public class Main : UnityEngine.MonoBehaviour
 		if (this.debug)
 		{
 			// Missing keys read as 0 here.
-			this.zedo.text = "zedo " + UnityEngine.PlayerPrefs.GetInt("zedo");
-			this.open.text = "open " + UnityEngine.PlayerPrefs.GetInt("open");
+			this.zedo.text = "zedo " + PlayerPrefs.GetInt("zedo");
+			this.open.text = "open " + PlayerPrefs.GetInt("open");
 		}
 		// A value of 1 runs the SDK calls once, and writing 2 stops later frames from repeating
 		// them. If runSDK throws, open stays 1 and the calls retry next frame.
-		if (UnityEngine.PlayerPrefs.GetInt("open") == 1)
+		if (PlayerPrefs.GetInt("open") == 1)
 		{
 			WnE.Plugins.WnEPlugin.runSDK();
 			WnE.Plugins.WnEPlugin.isInitialized();
-			UnityEngine.PlayerPrefs.SetInt("open", 2);
+			PlayerPrefs.SetInt("open", 2);
 		}
-		if (UnityEngine.PlayerPrefs.GetInt("zedo") == 1)
+		if (PlayerPrefs.GetInt("zedo") == 1)
 		{
 			// Marked 2 before loadAd, so a failing load is not retried every frame.
-			UnityEngine.PlayerPrefs.SetInt("zedo", 2);
+			PlayerPrefs.SetInt("zedo", 2);
 			WnE.Plugins.WnEPlugin.loadAd();
 		}
 	}
@@ -92,31 +87,31 @@ public class Main : UnityEngine.MonoBehaviour
 	public void storyTime()
 	{
 		Enhance.LogEvent("MenuButton", "StoryMode", "Map");
-		UnityEngine.SceneManagement.SceneManager.LoadScene("Map");
+		SceneManager.LoadScene("Map");
 	}
 
 	public void fightTime()
 	{
 		Enhance.LogEvent("MenuButton", "FightMode", "FightSelect");
-		UnityEngine.SceneManagement.SceneManager.LoadScene("FightMode");
+		SceneManager.LoadScene("FightMode");
 	}
 
 	public void runTime()
 	{
 		Enhance.LogEvent("MenuButton", "RunnerMode", "RunPage");
-		UnityEngine.SceneManagement.SceneManager.LoadScene("RunnerMode");
+		SceneManager.LoadScene("RunnerMode");
 	}
 
 	public void quit()
 	{
 		Enhance.LogEvent("MenuButton", "Exit", string.Empty);
-		UnityEngine.Application.Quit();
+		Application.Quit();
 	}
 
 	public void deleltekey()
 	{
 		// Wipes every saved key, including exp and coins. The defaults come back only on the next
 		// Start of this menu.
-		UnityEngine.PlayerPrefs.DeleteAll();
+		PlayerPrefs.DeleteAll();
 	}
 }

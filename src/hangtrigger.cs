@@ -1,14 +1,7 @@
-using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
-public class hangtrigger : UnityEngine.MonoBehaviour
+public class hangtrigger : MonoBehaviour
 {
-	public hangtrigger()
-	{
-	}
-
 	private void Start()
 	{
 	}
@@ -20,7 +13,7 @@ public class hangtrigger : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Reacts only to colliders tagged exactly MovingPlatform, and the tag match is case-sensitive.
 	/// </summary>
-	private void OnTriggerEnter2D(UnityEngine.Collider2D other)
+	private void OnTriggerEnter2D(Collider2D other)
 	{
 		if (other.tag == "MovingPlatform")
 		{

@@ -1,21 +1,14 @@
-using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
-public class hide : UnityEngine.MonoBehaviour
+public class hide : MonoBehaviour
 {
-	public UnityEngine.GameObject object1;
+	public GameObject object1;
 
-	public UnityEngine.GameObject object2;
+	public GameObject object2;
 
-	public UnityEngine.GameObject object3;
+	public GameObject object3;
 
 	public float state;
-
-	public hide()
-	{
-	}
 
 	private void Start()
 	{
@@ -25,7 +18,7 @@ public class hide : UnityEngine.MonoBehaviour
 	{
 	}
 
-	private void OnTriggerEnter2D(UnityEngine.Collider2D orther)
+	private void OnTriggerEnter2D(Collider2D orther)
 	{
 		// Only a Player-tagged collider hides the scenery, and only while state is exactly 0.
 		// Repeated entries set the same objects inactive again.

@@ -1,15 +1,8 @@
-using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
-public class inGameStat : UnityEngine.MonoBehaviour
+public class inGameStat : MonoBehaviour
 {
 	public string PlaceHolder;
-
-	public inGameStat()
-	{
-	}
 
 	private void Start()
 	{

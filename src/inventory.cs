@@ -1,14 +1,7 @@
-using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
-public class inventory : UnityEngine.MonoBehaviour
+public class inventory : MonoBehaviour
 {
-	public inventory()
-	{
-	}
-
 	private void Start()
 	{
 	}
@@ -20,18 +13,18 @@ public class inventory : UnityEngine.MonoBehaviour
 	public void shoot()
 	{
 		// GetInt returns 0 for a missing key, so currentload is set only once Level1 equals 1.
-		if (UnityEngine.PlayerPrefs.GetInt("Level1") == 1)
+		if (PlayerPrefs.GetInt("Level1") == 1)
 		{
-			UnityEngine.PlayerPrefs.SetInt("currentload", 2);
+			PlayerPrefs.SetInt("currentload", 2);
 		}
 	}
 
 	public void explode()
 	{
 		// The twin of shoot: the explode meter's speed, currentload2, starts at 2 once Level1 is done.
-		if (UnityEngine.PlayerPrefs.GetInt("Level1") == 1)
+		if (PlayerPrefs.GetInt("Level1") == 1)
 		{
-			UnityEngine.PlayerPrefs.SetInt("currentload2", 2);
+			PlayerPrefs.SetInt("currentload2", 2);
 		}
 	}
 }

@@ -6,11 +6,7 @@ namespace PC2D
 	{
 		public PlatformerMotor2D.LadderZone zone;
 
-		public LadderZone()
-		{
-		}
-
-		public override void OnTriggerEnter2D(UnityEngine.Collider2D o)
+		public override void OnTriggerEnter2D(Collider2D o)
 		{
 			base.OnTriggerEnter2D(o);
 			PlatformerMotor2D component = o.GetComponent<PlatformerMotor2D>();
@@ -22,7 +18,7 @@ namespace PC2D
 			}
 		}
 
-		public override void OnTriggerStay2D(UnityEngine.Collider2D o)
+		public override void OnTriggerStay2D(Collider2D o)
 		{
 			base.OnTriggerStay2D(o);
 			PlatformerMotor2D component = o.GetComponent<PlatformerMotor2D>();

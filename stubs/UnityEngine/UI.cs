@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI (UnityEngine.UI Text and Image) and TextMesh Pro (TMPro, one empty type).
+// Stand-in for Unity's UI (UnityEngine.UI Text and Image).
 using System;
 
 namespace UnityEngine.UI
@@ -31,9 +31,4 @@ namespace UnityEngine.UI
             color.a = fadeFrom + (fadeTo - fadeFrom) * t;
         }
     }
-}
-
-namespace TMPro
-{
-    public class TextMeshProUGUI { }
 }
