@@ -124,8 +124,7 @@ public class Enemy : MonoBehaviour
         {
             state = 55;
             Shoot = true;
-            float ach = 1 + PlayerPrefs.GetFloat("check");
-            PlayerPrefs.SetFloat("check", ach);
+            PlayerPrefs.SetFloat("check", 1 + PlayerPrefs.GetFloat("check"));
         }
 
         if (Hit == true && state == 3)
@@ -180,8 +179,7 @@ public class Enemy : MonoBehaviour
         {
             state = 55;
             Shoot = true;
-            float add = 1 + PlayerPrefs.GetFloat("check");
-            PlayerPrefs.SetFloat("check", add);
+            PlayerPrefs.SetFloat("check", 1 + PlayerPrefs.GetFloat("check"));
         }
 
 

@@ -11,7 +11,7 @@ public class ObjectPooler : MonoBehaviour {
         pooledObjects = new List<GameObject>();
         for (int i = 0; i < pooledAmount; i++)
         {
-            GameObject obj = (GameObject)Instantiate(pooledObject);
+            GameObject obj = Instantiate(pooledObject);
             obj.SetActive(false);
             pooledObjects.Add(obj);
         }
@@ -26,7 +26,7 @@ public class ObjectPooler : MonoBehaviour {
                 return pooledObjects[i];
             }
         }
-        GameObject obj = (GameObject)Instantiate(pooledObject);
+        GameObject obj = Instantiate(pooledObject);
         obj.SetActive(false);
         pooledObjects.Add(obj);
         return obj;

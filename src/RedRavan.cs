@@ -99,7 +99,7 @@ public class RedRavan : MonoBehaviour {
             hurt = true;
             if (KnockbackCounter > 0) {
                 KnockbackCounter -= Time.deltaTime;
-                myRigidbody.velocity = new Vector3(6, 0, 0); ;
+                myRigidbody.velocity = new Vector3(6, 0, 0);
             }
 
             damagehurt = false;

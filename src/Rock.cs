@@ -112,7 +112,7 @@ public class Rock : MonoBehaviour {
 
 			if (KnockbackCounter > 0) {
 				KnockbackCounter -= Time.deltaTime;
-				myRigidbody.velocity = new Vector3 (6, 0, 0); ;
+				myRigidbody.velocity = new Vector3 (6, 0, 0);
 			}
 
 			damagehurt = false;

@@ -10,8 +10,7 @@ public class updateTrigger : MonoBehaviour
     IEnumerator GetTheText()
     {
 
-        string URL = getURL;
-        WWW www = new WWW(URL);
+        WWW www = new WWW(getURL);
         yield return www;
         // Any reply that is not a plain integer makes int.Parse throw. The coroutine then ends
         // with update unchanged.
