@@ -125,10 +125,10 @@ public class PlatformGenerator : MonoBehaviour
 			if (Random.Range(0f,100f) < randomFirethreshold){
 
 				GameObject newFire = firepool.GetPooledObject();
-				float spikeXPosition = Random.Range (-platformwidths[platformSelector]/2 +1, platformwidths[platformSelector]/2 -1);
+				float fireXPosition = Random.Range (-platformwidths[platformSelector]/2 +1, platformwidths[platformSelector]/2 -1);
 
-				Vector3 spikePosition = new Vector3 (spikeXPosition,1f,0f);
-				newFire.transform.position = transform.position + spikePosition;
+				Vector3 firePosition = new Vector3 (fireXPosition,1f,0f);
+				newFire.transform.position = transform.position + firePosition;
 				newFire.transform.rotation = transform.rotation;
 				newFire.SetActive (true);
 			}

@@ -314,13 +314,13 @@ public class PlayerControls : MonoBehaviour
             float y = Input.mousePosition.y;
             pos.transform.position = new Vector3(x, y, 0);
 
-            Vector3 screenPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            if (screenPos.x < transform.position.x)
+            Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            if (worldPoint.x < transform.position.x)
             {
                 transform.localScale = new Vector3(-0.9f, 0.9f, 0.9f);
                 Debug.Log("Left");
             }
-            if (screenPos.x > transform.position.x)
+            if (worldPoint.x > transform.position.x)
             {
                 transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
                 Debug.Log("Right");
