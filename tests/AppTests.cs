@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// J4 purchases, J5 ads, J6 links, share and analytics, J7 update check, J8 timed scene change,
-// J9 FPS counter, J26 Play Games status.
+// Purchases, ads, links, share and analytics, the update check, timed scene changes, the FPS
+// counter and the Play Games status.
 public class AppTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J18 player hitboxes, J19 walking enemies, J20 shooters and projectiles.
+// Player hitboxes, walking enemies, shooters and projectiles.
 public class CombatTests
 {
     static LevelManager Manager => Object.FindObjectOfType<LevelManager>();

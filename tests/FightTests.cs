@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// J3 fight-mode menu, J21 boss fights and rounds.
+// The fight-mode menu, boss fights and rounds.
 public class FightTests
 {
     internal static fightmode Menu() => Scene.Panels(Scene.Make<fightmode>(), true);

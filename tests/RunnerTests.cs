@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// J22 runner run, J23 level generation, J24 runner hazards, J25 power-ups.
+// The runner's run, level generation, hazards and power-ups.
 public class RunnerTests
 {
     static LevelEnd2 End => Object.FindObjectOfType<LevelEnd2>();
